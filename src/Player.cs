@@ -97,6 +97,11 @@ public class Player : MonoBehaviour {
         }
     }
 
+    public bool isGround()
+    {
+        return !isJump;
+    }
+
     public void Jump()
     {
         // isJump is cleared only by a collision with a "ground"-tagged object. JumpEnd changes

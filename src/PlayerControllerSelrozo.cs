@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerControllerSelrozo : MonoBehaviour {
 
     private float altitude = -30.0f;
-    public PlayerSelrozo _Player = null;
+    public Player _Player = null;
 	void Start () {
 	
 	}

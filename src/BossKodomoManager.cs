@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class BossKodomoManager : MonoBehaviour {
+    public static bool isBoss;
+}
