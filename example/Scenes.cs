@@ -47,14 +47,20 @@ public static class Scenes
 		title.GetComponent<HomeButtonManager>()._Sound = title.GetComponent<UIPlaySound>();
 	}
 
-	// An enemy that fades out (TweenAlpha 1 to 0, off) and dies at the end of the fade.
+	// An enemy with a trigger collider and a fade (TweenAlpha, off) that its manager starts.
 	static GameObject Enemy(string name, GameObject parent, Type manager, Type collider, float x)
 	{
 		GameObject o = Make(name, parent, null, manager, collider, typeof(UI2DSprite), typeof(TweenAlpha));
 		o.transform.localPosition = new Vector3(x, 0);
 		Trigger(o);
-		Off<TweenAlpha>(o).to = 0f;
+		Off<TweenAlpha>(o);
 		return o;
+	}
+
+	static void FadeOutThen(GameObject o, EventDelegate.Callback death)
+	{
+		o.GetComponent<TweenAlpha>().to = 0f;
+		EventDelegate.Add(o.GetComponent<TweenAlpha>().onFinished, death);
 	}
 
 	static void Stage(bool selrozo)
@@ -112,11 +118,11 @@ public static class Scenes
 		Trigger(Make("DamageObject", null, "DamageObject", typeof(BoxCollider2D)));
 
 		GameObject spider = Enemy("Spider", roots[0], typeof(SpiderManager), typeof(BoxCollider2D), 200);
-		EventDelegate.Add(spider.GetComponent<TweenAlpha>().onFinished, spider.GetComponent<SpiderManager>().Death);
+		FadeOutThen(spider, spider.GetComponent<SpiderManager>().Death);
 		GameObject note = Enemy("MusicNote", roots[0], typeof(MusicNoteManager), typeof(BoxCollider2D), 300);
-		EventDelegate.Add(note.GetComponent<TweenAlpha>().onFinished, note.GetComponent<MusicNoteManager>().Death);
+		FadeOutThen(note, note.GetComponent<MusicNoteManager>().Death);
 		Trigger(Make("Find", note, null, typeof(FIndTriggerManager), typeof(CircleCollider2D)));
-		Enemy("Magadama", roots[0], typeof(MagadamaManager), typeof(CircleCollider2D), 400).GetComponent<TweenAlpha>().to = 1f;
+		Enemy("Magadama", roots[0], typeof(MagadamaManager), typeof(CircleCollider2D), 400);
 
 		GameObject monsters = Make("Monsters", roots[0], null, typeof(MonstersFoldManager));
 		Make("Monster1", monsters, null, typeof(MonsterPostionSetManager)).GetComponent<MonsterPostionSetManager>().m_Lane = MonsterPostionSetManager.Lane.lane2;
