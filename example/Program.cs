@@ -40,11 +40,10 @@ public static class Program
 					if (a == null || b == null) return;
 					if (w[0] == "touch") Engine.Touch(a, b); else Engine.Part(a, b);
 					break;
-				case "call":
-					if (Object(w[1]) != null) Object(w[1]).SendMessage(w[2]);
-					break;
-				case "show":
-					if (Object(w[1]) != null) Show(Object(w[1]));
+				case "call": case "show":
+					GameObject target = Object(w[1]);
+					if (target == null) return;
+					if (w[0] == "show") Show(target); else target.SendMessage(w[2]);
 					break;
 				case "scene":
 					Engine.Load(w[1]);
