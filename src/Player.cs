@@ -87,7 +87,7 @@ public class Player : MonoBehaviour {
     {
         if (isRight)
         {
-            transform.localEulerAngles = Vector2.one;
+            transform.localEulerAngles = new Vector2(0, 0);
         }
         else
         {

@@ -11,7 +11,7 @@ public class StageTests : Session
 		Transform camera = Named("Camera").transform;
 		Assert.Equal(60f, player.axisXFactor);
 		Assert.Equal(100f, player.m_rigidbody2D.velocity.x);
-		Assert.Equal(new Vector3(1, 1, 0).ToString(), player.transform.localEulerAngles.ToString());
+		Assert.Equal(Vector3.zero.ToString(), player.transform.localEulerAngles.ToString());
 		Assert.Equal(50f, camera.position.y);
 		Assert.Equal(player.transform.position.x - 100f / 60 + 59 * 0.005f, camera.position.x, 0.01);
 
