@@ -57,7 +57,6 @@ public class RoadManager : MonoBehaviour {
             m_EyeManager.CancelInvoke();
             m_EyeManager.Move();
 
-            int count = 0;
             // textureの並び変え
             if (roadtype % 2 == 0)
             {
@@ -164,7 +163,7 @@ public class RoadManager : MonoBehaviour {
         {
             // Moves the player toward a fixed local point at 50 units per second, framerate
             // independent.
-            Vector2 medama = new Vector3(-1949f,274f);
+            Vector2 medama = new Vector2(-1949f,274f);
             Vector2 player = m_Player.transform.localPosition;
 
             Vector2 direction = (medama - player).normalized;
