@@ -43,9 +43,9 @@ public class CameraMoveController : MonoBehaviour {
         }
         if (_CameraTransform.localPosition.x < MinX)
         {
-            Vector2 tempMax = _CameraTransform.localPosition;
-            tempMax.x = MinX;
-            _CameraTransform.localPosition = tempMax;
+            Vector2 tempMin = _CameraTransform.localPosition;
+            tempMin.x = MinX;
+            _CameraTransform.localPosition = tempMin;
         }
 	}
 }
